@@ -36,12 +36,10 @@ public class CEquip : CEquipBase
 
     public override CommunicationState GetData(CEquipBase pEquip)
     {
-        var start = DateTime.Now;
-        start = start.Date;
+        var start = DateTime.Now.Date;
         // Both bounds are today's midnight, so adding one minute makes the query window 00:00 to
         // 00:01.
-        var end = DateTime.Now;
-        end = end.Date;
+        var end = DateTime.Now.Date;
         // 获取曲线数据
         var curves = GetChangedDataFromCurveAsync(start, end.AddMinutes(1),
             1, 130, 1, "C").Result;
