@@ -47,7 +47,7 @@ public class CEquip : CEquipBase
         {
             // The earliest row by time becomes the zero reading.
             var zeroRow = curves.OrderBy(u => u.datetime).FirstOrDefault();
-            zeroData = (double)zeroRow!.value;
+            zeroData = zeroRow!.value;
         }
         else
         {
